@@ -98,7 +98,7 @@ public class iTween : MonoBehaviour
 			from = Value;
 			to = kind == 'm' ? new Vector3(Arg("x", from.x), Arg("y", from.y), from.z) : Arg(kind == 's' ? "scale" : "rotation", from);
 		}
-		float span = elapsed - delay, t = span / Arg("time", 1f);
+		float time = Arg("time", 1f), span = elapsed - delay, t = span / time;
 		LoopType loop = Arg("looptype", LoopType.none);
 		if (loop == LoopType.loop)
 			t -= (float)Math.Floor(t + 0.001f);
@@ -108,7 +108,7 @@ public class iTween : MonoBehaviour
 			if (t > 1f)
 				t = 2f - t;
 		}
-		else if (span >= Arg("time", 1f) - 0.001f)
+		else if (span >= time - 0.001f)
 		{
 			Value = to;
 			Destroy(this);
